@@ -278,7 +278,7 @@ namespace Vuforia
 		
 		/// <summary>
 		/// Bt_SizeX is a margin of one twentieth of the width; a button is square with side (width
-		/// - 4 margins) / 3. At width 800: margin 40, side 160.
+		/// - 4 margins) / 3. At width 800: margin 40, side 213.33.
 		/// </summary>
 		public void GetButtonRect()
 		{
@@ -303,7 +303,7 @@ namespace Vuforia
 				float Bt_WidthHeight = ((Screen.width)-(Bt_SizeX*4))/3;
 				float Bt_Height = Bt_WidthHeight;
 				// With two buttons the leftover width is split into three equal gaps; at width 800
-				// each gap is (800 - 320) / 3 = 160, giving x = 160 and x = 480.
+				// each gap is (800 - 426.67) / 3 = 124.44, giving x = 124.44 and x = 462.22.
 				float Bt_X = ((((Screen.width)-(Bt_WidthHeight*2))/3));
 				float Bt_Y = (Screen.height-Bt_WidthHeight)/2;
 
@@ -316,7 +316,7 @@ namespace Vuforia
 			}
 			
 			// With three buttons the gaps are the margin at each edge and centred middle; at width
-			// 800 x is 40, 320 and 600.
+			// 800 x is 40, 293.33 and 546.67.
 			if(objNum == 3)
 			{
 				float Bt_WidthHeight = ((Screen.width)-(Bt_SizeX*4))/3;
