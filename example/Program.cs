@@ -133,7 +133,7 @@ public static class Program
 					Host.RunFrame(null);
 				}
 				break;
-			default:
+			case "screen":
 				PrintScreen();
 				break;
 		}
