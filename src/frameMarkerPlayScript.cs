@@ -11,9 +11,9 @@ namespace Vuforia
   public class frameMarkerPlayScript : MonoBehaviour 
   {	
 	/// <summary>
-	/// True once narration has been started for the current showing. While false, the next AniState
-	/// pass resets scale, shows the renderers and queues the animations again. Setting it false is
-	/// how every reset path forces a fresh start.
+	/// True once narration has been started for the current showing, or at once when AudioNum plays
+	/// no sound. While false, the next AniState pass resets scale, shows the renderers and queues the
+	/// animations again. Setting it false is how every reset path forces a fresh start.
 	/// </summary>
 	private bool	PlayStart;
 	/// <summary>
@@ -313,8 +313,9 @@ namespace Vuforia
 		if((GameObject.FindGameObjectWithTag("Imagebutton1").GetComponent<ButtonControlScript>().Bt1_click == true)&&(aaa == 1))
 		{	
 			// This first pass of a showing also runs after any reset. The animations are queued
-			// while PlayStart is false, but PlayStart only turns true once narration starts. A
-			// stop or pause here re-queues every frame until audio begins.
+			// while PlayStart is false, and PlayStart turns true once narration starts, or at once
+			// when AudioNum plays no sound. A stop or pause here re-queues every frame until audio
+			// begins.
 			if(PlayStart == false)
 			{
 				SetDefaultScale(); 
@@ -393,6 +394,8 @@ namespace Vuforia
 					}
 				}
 			}
+			else
+				PlayStart = true;
 		}
 		
 		if((GameObject.FindGameObjectWithTag("Imagebutton2").GetComponent<ButtonControlScript>().Bt1_click == true)&&(aaa == 2))
@@ -462,6 +465,8 @@ namespace Vuforia
 					}
 				}
 			}
+			else
+				PlayStart = true;
 		}
 		
 		if((GameObject.FindGameObjectWithTag("Imagebutton3").GetComponent<ButtonControlScript>().Bt1_click == true)&&(aaa == 3))
@@ -531,6 +536,8 @@ namespace Vuforia
 					}
 				}
 			}
+			else
+				PlayStart = true;
 		}
 
 		if((GameObject.FindGameObjectWithTag("Imagebutton3").GetComponent<ButtonControlScript>().Bt2_click == true)&&(aaa == 4))
@@ -600,6 +607,8 @@ namespace Vuforia
 					}
 				}
 			}
+			else
+				PlayStart = true;
 			
 		}
 
@@ -670,6 +679,8 @@ namespace Vuforia
 					}
 				}
 			}
+			else
+				PlayStart = true;
 		}
 
 		if((GameObject.FindGameObjectWithTag("Imagebutton4").GetComponent<ButtonControlScript>().Bt1_click == true)&&(aaa == 6))
@@ -739,6 +750,8 @@ namespace Vuforia
 					}
 				}
 			}
+			else
+				PlayStart = true;
 			
 			
 		}
@@ -810,6 +823,8 @@ namespace Vuforia
 					}
 				}
 			}
+			else
+				PlayStart = true;
 			
 			
 		}
@@ -881,6 +896,8 @@ namespace Vuforia
 					}
 				}
 			}
+			else
+				PlayStart = true;
 			
 			
 		}
@@ -952,6 +969,8 @@ namespace Vuforia
 					}
 				}
 			}
+			else
+				PlayStart = true;
 
 		}
 
@@ -1022,6 +1041,8 @@ namespace Vuforia
 					}
 				}
 			}
+			else
+				PlayStart = true;
 
 		}
 		
@@ -1092,6 +1113,8 @@ namespace Vuforia
 					}
 				}
 			}
+			else
+				PlayStart = true;
 			
 	
 		}
@@ -1163,6 +1186,8 @@ namespace Vuforia
 					}
 				}
 			}
+			else
+				PlayStart = true;
 
 		}
 
@@ -1234,6 +1259,8 @@ namespace Vuforia
 					}
 				}
 			}
+			else
+				PlayStart = true;
 		}
 
 		if((GameObject.FindGameObjectWithTag("Imagebutton7").GetComponent<ButtonControlScript>().Bt1_click == true)&&(aaa == 14))
@@ -1304,6 +1331,8 @@ namespace Vuforia
 					}
 				}
 			}
+			else
+				PlayStart = true;
 		}
 		
 		if((GameObject.FindGameObjectWithTag("Imagebutton8").GetComponent<ButtonControlScript>().Bt1_click == true)&&(aaa == 15))
@@ -1374,6 +1403,8 @@ namespace Vuforia
 					}
 				}
 			}
+			else
+				PlayStart = true;
 		}
 		
 
@@ -1444,6 +1475,8 @@ namespace Vuforia
 					}
 				}
 			}
+			else
+				PlayStart = true;
 		}
 		
 
@@ -1515,6 +1548,8 @@ namespace Vuforia
 					}
 				}
 			}
+			else
+				PlayStart = true;
 		}
 		
 	}

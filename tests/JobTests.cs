@@ -177,6 +177,16 @@ public class JobTests
 		Assert.Equal(new[] { "lion" }, Shown());
 		Assert.Equal("sound/effect/effect1", Effect("lion").clip.name);
 		Assert.True(Effect("lion").loop);
+
+		// Any other AudioNum: no sound, and the showing starts once, so a later turn and a stop hold.
+		Run(Back, "wait 2");
+		Model("frog").GetComponent<frameMarkerPlayScript>().AudioNum = 0;
+		Run("tap 700 240", "drag 40 0");
+		Assert.Equal(new[] { "frog" }, Shown());
+		Assert.False(Narration("frog").isPlaying);
+		Assert.Equal(-20, GameObject.FindGameObjectWithTag("Viewport").transform.localEulerAngles.y);
+		Run(Stop);
+		Assert.True(GameObject.FindGameObjectWithTag("Gui").GetComponent<ButtonMenuScript>().stopFlag);
 	}
 
 	[Fact]
