@@ -290,28 +290,26 @@ namespace Vuforia
 			if(objNum == 1)
 			{
 				float Bt_WidthHeight = ((Screen.width)-(Bt_SizeX*4))/3;
-				float Bt_Height = Bt_WidthHeight;
 				float Bt_X = (Screen.width-Bt_WidthHeight)/2;
 				float Bt_Y = (Screen.height-Bt_WidthHeight)/2;
 
 				
-				Bt1Rect = new Rect(Bt_X, Bt_Y, Bt_WidthHeight, Bt_Height);				
+				Bt1Rect = new Rect(Bt_X, Bt_Y, Bt_WidthHeight, Bt_WidthHeight);				
 			}
 			
 			if(objNum == 2)
 			{
 				float Bt_WidthHeight = ((Screen.width)-(Bt_SizeX*4))/3;
-				float Bt_Height = Bt_WidthHeight;
 				// With two buttons the leftover width is split into three equal gaps; at width 800
 				// each gap is (800 - 426.67) / 3 = 124.44, giving x = 124.44 and x = 462.22.
 				float Bt_X = ((((Screen.width)-(Bt_WidthHeight*2))/3));
 				float Bt_Y = (Screen.height-Bt_WidthHeight)/2;
 
-				Bt1Rect = new Rect(Bt_X, Bt_Y, Bt_WidthHeight, Bt_Height);
+				Bt1Rect = new Rect(Bt_X, Bt_Y, Bt_WidthHeight, Bt_WidthHeight);
 				
 				
 				Bt_X = Screen.width-Bt_WidthHeight-((Screen.width-(Bt_WidthHeight*2))/3);
-				Bt2Rect = new Rect(Bt_X, Bt_Y, Bt_WidthHeight, Bt_Height);
+				Bt2Rect = new Rect(Bt_X, Bt_Y, Bt_WidthHeight, Bt_WidthHeight);
 				
 			}
 			
@@ -320,17 +318,16 @@ namespace Vuforia
 			if(objNum == 3)
 			{
 				float Bt_WidthHeight = ((Screen.width)-(Bt_SizeX*4))/3;
-				float Bt_Height = Bt_WidthHeight;
 				float Bt_X = Bt_SizeX;
 				float Bt_Y = (Screen.height-Bt_WidthHeight)/2;
 
-				Bt1Rect = new Rect(Bt_X, Bt_Y, Bt_WidthHeight, Bt_Height);
+				Bt1Rect = new Rect(Bt_X, Bt_Y, Bt_WidthHeight, Bt_WidthHeight);
 				
 				Bt_X = (Screen.width-Bt_WidthHeight)/2;
-				Bt2Rect = new Rect(Bt_X, Bt_Y, Bt_WidthHeight, Bt_Height);
+				Bt2Rect = new Rect(Bt_X, Bt_Y, Bt_WidthHeight, Bt_WidthHeight);
 				
 				Bt_X = Screen.width-Bt_WidthHeight-Bt_SizeX;
-				Bt3Rect = new Rect(Bt_X, Bt_Y, Bt_WidthHeight, Bt_Height);
+				Bt3Rect = new Rect(Bt_X, Bt_Y, Bt_WidthHeight, Bt_WidthHeight);
 				
 			}
 		}

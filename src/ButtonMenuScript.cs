@@ -382,20 +382,14 @@ namespace Vuforia
 
 			mBtnBgPlayRect = new Rect(Bt_X, Bt_Y, Bt_SizeX, Bt_Width);
 			
-			Bt_SizeX = Bt_Width;
-			Bt_Width = Bt_SizeX;
 			Bt_X = Screen.width-Bt_SizeX*3-Bt_SizeY;
 
 			mBtnBgPauseRect = new Rect(Bt_X, Bt_Y, Bt_SizeX, Bt_Width);
 			
-			Bt_SizeX = Bt_Width;
-			Bt_Width = Bt_SizeX;
 			Bt_X = Screen.width-Bt_SizeX*2-Bt_SizeY;
 			
 			mBtnBgStopRect = new Rect(Bt_X, Bt_Y, Bt_SizeX, Bt_Width);
 			
-			Bt_SizeX = Bt_Width;
-			Bt_Width = Bt_SizeX;
 			Bt_X = Screen.width-Bt_SizeX*1-Bt_SizeY;
 			
 			mBtnBgBackRect = new Rect(Bt_X, Bt_Y, Bt_SizeX, Bt_Width);

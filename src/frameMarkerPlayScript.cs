@@ -167,12 +167,8 @@ namespace Vuforia
 	{			
 		audioSources = GetComponents<AudioSource>();
 		
-		// This array allocation is discarded, because the next line replaces it with the loaded
-		// set.
-		audioClips = new Object[AudioNum];
 		audioClips = Resources.LoadAll(AudioName);
 		// Narration Sounds
-		audioClipsNa = new Object[17];
 		audioClipsNa = Resources.LoadAll("sound/narration");
 		
 		transform.audio.Stop();
@@ -206,7 +202,7 @@ namespace Vuforia
 		{
 			// Every object tagged "Target" must carry this handler. A missing one throws on the
 			// field access below.
-			belrinia_DefaultTrackableEventHandler scriptData = (belrinia_DefaultTrackableEventHandler)Marker.GetComponent<belrinia_DefaultTrackableEventHandler>();
+			belrinia_DefaultTrackableEventHandler scriptData = Marker.GetComponent<belrinia_DefaultTrackableEventHandler>();
 
 			// A match latches Ani_Continue so that later frames without any found marker still
 			// count as tracked.
