@@ -277,7 +277,7 @@ namespace Vuforia
 		}
 		
 		/// <summary>
-		/// Bt_SizeX is a margin of one twentieth of the width; a button is square with side (width
+		/// Bt_Margin is one twentieth of the width; a button is square with side (width
 		/// - 4 margins) / 3. At width 800: margin 40, side 213.33.
 		/// </summary>
 		public void GetButtonRect()
@@ -285,11 +285,11 @@ namespace Vuforia
 			
 			// Screen.width/20 is integer division, so the margin drops any remainder before the
 			// float conversion.
-			float Bt_SizeX = Screen.width/20;
+			float Bt_Margin = Screen.width/20;
 
 			if(objNum == 1)
 			{
-				float Bt_WidthHeight = ((Screen.width)-(Bt_SizeX*4))/3;
+				float Bt_WidthHeight = ((Screen.width)-(Bt_Margin*4))/3;
 				float Bt_X = (Screen.width-Bt_WidthHeight)/2;
 				float Bt_Y = (Screen.height-Bt_WidthHeight)/2;
 
@@ -299,7 +299,7 @@ namespace Vuforia
 			
 			if(objNum == 2)
 			{
-				float Bt_WidthHeight = ((Screen.width)-(Bt_SizeX*4))/3;
+				float Bt_WidthHeight = ((Screen.width)-(Bt_Margin*4))/3;
 				// With two buttons the leftover width is split into three equal gaps; at width 800
 				// each gap is (800 - 426.67) / 3 = 124.44, giving x = 124.44 and x = 462.22.
 				float Bt_X = ((((Screen.width)-(Bt_WidthHeight*2))/3));
@@ -317,8 +317,8 @@ namespace Vuforia
 			// 800 x is 40, 293.33 and 546.67.
 			if(objNum == 3)
 			{
-				float Bt_WidthHeight = ((Screen.width)-(Bt_SizeX*4))/3;
-				float Bt_X = Bt_SizeX;
+				float Bt_WidthHeight = ((Screen.width)-(Bt_Margin*4))/3;
+				float Bt_X = Bt_Margin;
 				float Bt_Y = (Screen.height-Bt_WidthHeight)/2;
 
 				Bt1Rect = new Rect(Bt_X, Bt_Y, Bt_WidthHeight, Bt_WidthHeight);
@@ -326,7 +326,7 @@ namespace Vuforia
 				Bt_X = (Screen.width-Bt_WidthHeight)/2;
 				Bt2Rect = new Rect(Bt_X, Bt_Y, Bt_WidthHeight, Bt_WidthHeight);
 				
-				Bt_X = Screen.width-Bt_WidthHeight-Bt_SizeX;
+				Bt_X = Screen.width-Bt_WidthHeight-Bt_Margin;
 				Bt3Rect = new Rect(Bt_X, Bt_Y, Bt_WidthHeight, Bt_WidthHeight);
 				
 			}

@@ -15,7 +15,7 @@ namespace Vuforia
 		public bool Bt_Hide;
 		
 		private bool textBox_onoff;
-		private bool onclick_02;
+		private bool helpOpen;
 
 		private Texture[] loadingScreen;
 			
@@ -148,18 +148,18 @@ namespace Vuforia
 			
 			// Help opens only when closed; a second click while open does nothing, and only the
 			// close button inside the overlay clears it.
-			if (GUI.Button(mBtnBgHelpRect, string.Empty, mBtnBgHelpStyle) && !onclick_02) 
+			if (GUI.Button(mBtnBgHelpRect, string.Empty, mBtnBgHelpStyle) && !helpOpen) 
 			{
-				onclick_02 = true;
+				helpOpen = true;
 			}				
 			
-			if(onclick_02)
+			if(helpOpen)
 			{
 				GUI.Label(mBtnBgHelpboxRect, string.Empty, mBtnBgHelpboxStyle);
 			
 				if (GUI.Button(mBtnBgHelpfinishRect, string.Empty, mBtnBgHelpfinishStyle)) 
 				{
-					onclick_02 = false;
+					helpOpen = false;
 				}
 			}
 			
@@ -329,78 +329,78 @@ namespace Vuforia
 		/// </summary>
 		public void GetButtonRect()
 		{
-			float Bt_SizeY = 10F;
+			float Bt_Spacing = 10F;
 			float Bt_SizeX = Screen.width/4F;
-			float Bt_Width = Screen.height/8F - Bt_SizeY;
+			float Bt_SizeY = Screen.height/8F - Bt_Spacing;
 			float Bt_X = (Screen.width-Bt_SizeX)/2;
-			float Bt_Y = Bt_SizeY*2;
+			float Bt_Y = Bt_Spacing*2;
 			
-			mBtnBgTitleRect = new Rect(Bt_X, Bt_Y, Bt_SizeX, Bt_Width);
+			mBtnBgTitleRect = new Rect(Bt_X, Bt_Y, Bt_SizeX, Bt_SizeY);
 			
 			// Quit and help are 0.4 of the title width and 0.8 of its height, placed from the
 			// right edge with 20 and 30 pixel gaps.
 			Bt_SizeX = mBtnBgTitleRect.width*0.4F;
-			Bt_Width = Bt_Width*0.8F;
-			Bt_X = Screen.width-Bt_SizeY*2-Bt_SizeX;
-			Bt_Y = Bt_SizeY*3;
+			Bt_SizeY = Bt_SizeY*0.8F;
+			Bt_X = Screen.width-Bt_Spacing*2-Bt_SizeX;
+			Bt_Y = Bt_Spacing*3;
 			
-			mBtnBgFinishRect = new Rect(Bt_X, Bt_Y, Bt_SizeX, Bt_Width);
+			mBtnBgFinishRect = new Rect(Bt_X, Bt_Y, Bt_SizeX, Bt_SizeY);
 			
-			Bt_X = Screen.width-Bt_SizeY*3-Bt_SizeX*2;
+			Bt_X = Screen.width-Bt_Spacing*3-Bt_SizeX*2;
   
-			mBtnBgHelpRect = new Rect(Bt_X, Bt_Y, Bt_SizeX, Bt_Width);
+			mBtnBgHelpRect = new Rect(Bt_X, Bt_Y, Bt_SizeX, Bt_SizeY);
 			
 			Bt_SizeX = Screen.width/2F;
-			Bt_Width = Screen.height/(1.8F);
+			Bt_SizeY = Screen.height/(1.8F);
 			Bt_X = (Screen.width-Bt_SizeX)/2;
-			Bt_Y = (Screen.height-Bt_Width)/2;
+			Bt_Y = (Screen.height-Bt_SizeY)/2;
 
-			mBtnBgHelpboxRect = new Rect(Bt_X, Bt_Y, Bt_SizeX, Bt_Width);
+			mBtnBgHelpboxRect = new Rect(Bt_X, Bt_Y, Bt_SizeX, Bt_SizeY);
 			
 			Bt_SizeX = mBtnBgHelpboxRect.width/16;
-			Bt_Width = Bt_SizeX;
-			Bt_X = mBtnBgHelpboxRect.width+mBtnBgHelpboxRect.x-Bt_SizeX-Bt_SizeY;
-			Bt_Y = mBtnBgHelpboxRect.y+Bt_SizeY;
+			Bt_SizeY = Bt_SizeX;
+			Bt_X = mBtnBgHelpboxRect.width+mBtnBgHelpboxRect.x-Bt_SizeX-Bt_Spacing;
+			Bt_Y = mBtnBgHelpboxRect.y+Bt_Spacing;
 			
-			mBtnBgHelpfinishRect = new Rect(Bt_X, Bt_Y, Bt_SizeX, Bt_Width);
+			mBtnBgHelpfinishRect = new Rect(Bt_X, Bt_Y, Bt_SizeX, Bt_SizeY);
 			
 			// The touch box is half the touchbox texture size, centred at the bottom; this reads
 			// the texture, so it must be loaded before this runs.
 			Bt_SizeX = mBtnBgTouchbox.width/2;
-			Bt_Width = mBtnBgTouchbox.height/2;
+			Bt_SizeY = mBtnBgTouchbox.height/2;
 			Bt_X = (Screen.width-Bt_SizeX)/2;
-			Bt_Y = Screen.height-Bt_Width;
+			Bt_Y = Screen.height-Bt_SizeY;
 			
-			mBtnBgTouchboxRect = new Rect(Bt_X, Bt_Y, Bt_SizeX, Bt_Width);
+			mBtnBgTouchboxRect = new Rect(Bt_X, Bt_Y, Bt_SizeX, Bt_SizeY);
 			
 			// Play, pause, stop and back are squares 15 pixels smaller than the touch box height,
 			// lined up right to left with a 10 pixel edge margin.
-			Bt_SizeX = Bt_Width-(Bt_SizeY*1.5F);
-			Bt_Width = Bt_SizeX;
-			Bt_X = Screen.width-Bt_SizeX*4-Bt_SizeY;
-			Bt_Y = Screen.height-Bt_Width-Bt_SizeY;
+			Bt_SizeX = Bt_SizeY-(Bt_Spacing*1.5F);
+			Bt_SizeY = Bt_SizeX;
+			Bt_X = Screen.width-Bt_SizeX*4-Bt_Spacing;
+			Bt_Y = Screen.height-Bt_SizeY-Bt_Spacing;
 
-			mBtnBgPlayRect = new Rect(Bt_X, Bt_Y, Bt_SizeX, Bt_Width);
+			mBtnBgPlayRect = new Rect(Bt_X, Bt_Y, Bt_SizeX, Bt_SizeY);
 			
-			Bt_X = Screen.width-Bt_SizeX*3-Bt_SizeY;
+			Bt_X = Screen.width-Bt_SizeX*3-Bt_Spacing;
 
-			mBtnBgPauseRect = new Rect(Bt_X, Bt_Y, Bt_SizeX, Bt_Width);
+			mBtnBgPauseRect = new Rect(Bt_X, Bt_Y, Bt_SizeX, Bt_SizeY);
 			
-			Bt_X = Screen.width-Bt_SizeX*2-Bt_SizeY;
+			Bt_X = Screen.width-Bt_SizeX*2-Bt_Spacing;
 			
-			mBtnBgStopRect = new Rect(Bt_X, Bt_Y, Bt_SizeX, Bt_Width);
+			mBtnBgStopRect = new Rect(Bt_X, Bt_Y, Bt_SizeX, Bt_SizeY);
 			
-			Bt_X = Screen.width-Bt_SizeX*1-Bt_SizeY;
+			Bt_X = Screen.width-Bt_SizeX*1-Bt_Spacing;
 			
-			mBtnBgBackRect = new Rect(Bt_X, Bt_Y, Bt_SizeX, Bt_Width);
+			mBtnBgBackRect = new Rect(Bt_X, Bt_Y, Bt_SizeX, Bt_SizeY);
 			
 			// The waiting text box is a fixed 400 pixels wide, centred.
 			Bt_SizeX = 400;
-			Bt_Width = Screen.height/3.3F;
+			Bt_SizeY = Screen.height/3.3F;
 			Bt_X = (Screen.width-Bt_SizeX)/2;
-			Bt_Y = (Screen.height-Bt_Width)/2;
+			Bt_Y = (Screen.height-Bt_SizeY)/2;
 			
-			mBtnBgTextboxRect = new Rect(Bt_X, Bt_Y, Bt_SizeX, Bt_Width);
+			mBtnBgTextboxRect = new Rect(Bt_X, Bt_Y, Bt_SizeX, Bt_SizeY);
 		}
 		
 		/// <summary>

@@ -289,7 +289,7 @@ namespace Vuforia
 	/// Clears the GUI stop and pause flags at the start of each showing, so a stale stop or pause
 	/// cannot block the new playback.
 	/// </summary>
-	void Di()
+	void ResetPlayState()
 	{
 		GameObject GUI = GameObject.FindGameObjectWithTag("Gui");
 		ButtonMenuScript ButtonState = GUI.GetComponent<ButtonMenuScript>();
@@ -318,7 +318,7 @@ namespace Vuforia
 				SetRenderControl(true);
 				
 				// State initial
-				Di();
+				ResetPlayState();
 				
 				this.transform.animation.PlayQueued(ANI01);
 				// ANI02 begins only after ANI01 has completed, and then it loops.
@@ -402,7 +402,7 @@ namespace Vuforia
 				SetRenderControl(true);
 
 				// State initial
-				Di();
+				ResetPlayState();
 
 				this.transform.animation.PlayQueued(ANI01);
 				this.transform.animation.PlayQueued(ANI02, QueueMode.CompleteOthers);
@@ -473,7 +473,7 @@ namespace Vuforia
 				SetRenderControl(true);
 				
 				// State initial
-				Di();
+				ResetPlayState();
 				
 				this.transform.animation.PlayQueued(ANI01);
 				this.transform.animation.PlayQueued(ANI02, QueueMode.CompleteOthers);
@@ -544,7 +544,7 @@ namespace Vuforia
 				SetRenderControl(true);
 				
 				// State initial
-				Di();
+				ResetPlayState();
 				
 				this.transform.animation.PlayQueued(ANI01);
 				this.transform.animation.PlayQueued(ANI02, QueueMode.CompleteOthers);
@@ -616,7 +616,7 @@ namespace Vuforia
 				SetRenderControl(true);
 				
 				// State initial
-				Di();
+				ResetPlayState();
 				
 				this.transform.animation.PlayQueued(ANI01);
 				this.transform.animation.PlayQueued(ANI02, QueueMode.CompleteOthers);
@@ -687,7 +687,7 @@ namespace Vuforia
 				SetRenderControl(true);
 				
 				// State initial
-				Di();
+				ResetPlayState();
 			
 				this.transform.animation.PlayQueued(ANI01);
 				this.transform.animation.PlayQueued(ANI02, QueueMode.CompleteOthers);
@@ -760,7 +760,7 @@ namespace Vuforia
 				SetRenderControl(true);
 
 				// State initial
-				Di();
+				ResetPlayState();
 			
 				this.transform.animation.PlayQueued(ANI01);
 				this.transform.animation.PlayQueued(ANI02, QueueMode.CompleteOthers);
@@ -833,7 +833,7 @@ namespace Vuforia
 				SetRenderControl(true);
 				
 				// State initial
-				Di();
+				ResetPlayState();
 				
 				this.transform.animation.PlayQueued(ANI01);
 				this.transform.animation.PlayQueued(ANI02, QueueMode.CompleteOthers);
@@ -906,7 +906,7 @@ namespace Vuforia
 				SetRenderControl(true);
 				
 				// State initial
-				Di();
+				ResetPlayState();
 				
 				this.transform.animation.PlayQueued(ANI01);
 				this.transform.animation.PlayQueued(ANI02, QueueMode.CompleteOthers);
@@ -978,7 +978,7 @@ namespace Vuforia
 				SetRenderControl(true);
 
 				// State initial
-				Di();
+				ResetPlayState();
 			
 				this.transform.animation.PlayQueued(ANI01);
 				this.transform.animation.PlayQueued(ANI02, QueueMode.CompleteOthers);
@@ -1050,7 +1050,7 @@ namespace Vuforia
 				SetRenderControl(true);
 				
 				// State initial
-				Di();
+				ResetPlayState();
 				
 				this.transform.animation.PlayQueued(ANI01);
 				this.transform.animation.PlayQueued(ANI02, QueueMode.CompleteOthers);
@@ -1123,7 +1123,7 @@ namespace Vuforia
 				SetRenderControl(true);
 
 				// State initial
-				Di();
+				ResetPlayState();
 			
 				this.transform.animation.PlayQueued(ANI01);
 				this.transform.animation.PlayQueued(ANI02, QueueMode.CompleteOthers);
@@ -1195,7 +1195,7 @@ namespace Vuforia
 				SetRenderControl(true);
 
 				// State initial
-				Di();
+				ResetPlayState();
 			
 				this.transform.animation.PlayQueued(ANI01);
 				this.transform.animation.PlayQueued(ANI02, QueueMode.CompleteOthers);
@@ -1267,7 +1267,7 @@ namespace Vuforia
 				SetRenderControl(true);
 
 				// State initial
-				Di();
+				ResetPlayState();
 					
 				this.transform.animation.PlayQueued(ANI01);
 				this.transform.animation.PlayQueued(ANI02, QueueMode.CompleteOthers);
@@ -1339,7 +1339,7 @@ namespace Vuforia
 				SetRenderControl(true);
 
 				// State initial
-				Di();
+				ResetPlayState();
 			
 				this.transform.animation.PlayQueued(ANI01);
 				this.transform.animation.PlayQueued(ANI02, QueueMode.CompleteOthers);
@@ -1412,7 +1412,7 @@ namespace Vuforia
 				SetRenderControl(true);
 				
 				// State initial
-				Di();
+				ResetPlayState();
 				
 				this.transform.animation.PlayQueued(ANI01);
 				this.transform.animation.PlayQueued(ANI02, QueueMode.CompleteOthers);
@@ -1484,7 +1484,7 @@ namespace Vuforia
 				SetRenderControl(true);
 				
 				// State initial
-				Di();
+				ResetPlayState();
 				
 				this.transform.animation.PlayQueued(ANI01);
 				this.transform.animation.PlayQueued(ANI02, QueueMode.CompleteOthers);
